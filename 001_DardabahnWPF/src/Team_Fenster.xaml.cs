@@ -115,7 +115,7 @@ namespace Dardabahn_WPF
                 {
                     ShortAuto sauto = DataGrid_Autos.SelectedItem as ShortAuto;
                     Auto auto = new Auto(0, sauto.Farbe, SelectedTeam.TeamId);
-                    ioc.ac.Update(auto);
+                    ioc.ac.Create(auto);
                     UpdateData();
                 }
                 else

@@ -42,7 +42,7 @@ namespace Dardabahn_WPF
                 }
                 else
                 {
-                    MessageBox.Show("Du hast keine Teilnahme ausgewählt!");
+                    MessageBox.Show("Du hast keine Veranstaltung ausgewählt!");
                 }
             }
             catch (Exception ex)
@@ -70,7 +70,7 @@ namespace Dardabahn_WPF
                 }
                 else
                 {
-                    MessageBox.Show("Du hast keine Teilnahme ausgewählt!");
+                    MessageBox.Show("Du hast keine Veranstaltung ausgewählt!");
                 }
             }
             catch (Exception ex)
@@ -95,7 +95,7 @@ namespace Dardabahn_WPF
                 }
                 else
                 {
-                    MessageBox.Show("Du hast keine Teilnahme ausgewählt!");
+                    MessageBox.Show("Du hast keine Veranstaltung ausgewählt!");
                 }
             }
             catch (Exception ex)
