@@ -1,5 +1,6 @@
 using Dardabahn_WPF.Controller;
 using Dardabahn_WPF.Models;
+using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -11,6 +12,13 @@ namespace Dardabahn_WPF
     public partial class MainWindow : Window
     {
         /// <summary>
+        /// Die in dataBox gewählte Veranstaltung, welche NoTeilnahme liest
+        /// </summary>
+        public static int VeranstaltungId;
+        private List<ShortTeam> teamList = new List<ShortTeam>();
+        private List<ShortVeranstaltung> veranstaltungList = new List<ShortVeranstaltung>();
+
+        /// <summary>
         /// Standart Mainwindow Constructor
         /// </summary>
         public MainWindow()
@@ -18,6 +26,35 @@ namespace Dardabahn_WPF
             // InitializeComponent must run first, because the named controls such as teamBox and
             // dataBox only exist after it.
             InitializeComponent();
+            UpdateData();
+        }
+
+        private void Button_Team_Click(object sender, RoutedEventArgs e)
+        {
+            new Team_Fenster().Show();
+        }
+
+        private void Button_Veranstaltung_Click(object sender, RoutedEventArgs e)
+        {
+            new Veranstaltung_Fenster().Show();
+        }
+
+        private void Button_Rennen_Click(object sender, RoutedEventArgs e)
+        {
+            new Rennen_Fenster().Show();
+        }
+
+        private void Button_NoTeilnahme_Click(object sender, RoutedEventArgs e)
+        {
+            if (dataBox.SelectedItem != null)
+            {
+                VeranstaltungId = (dataBox.SelectedItem as ShortVeranstaltung).VeranstaltungsId;
+                new NoTeilnahme().Show();
+            }
+            else
+            {
+                MessageBox.Show("Bitte Wähle eine Veranstaltung aus!");
+            }
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ public partial class DardabahnContext : DbContext
     /// </summary>
     protected override void OnConfiguring(DbContextOptionsBuilder optionsBuilder)
 #warning To protect potentially sensitive information in your connection string, you should move it out of source code. You can avoid scaffolding the connection string by using the Name= syntax to read it from configuration - see https://go.microsoft.com/fwlink/?linkid=2131148. For more guidance on storing connection strings, see https://go.microsoft.com/fwlink/?LinkId=723263.
-        => optionsBuilder.UseMySql("server=db-server.example;user=app_user;database=Dardabahn;password=<PASSWORD>;port=3306", Microsoft.EntityFrameworkCore.ServerVersion.Parse("8.0.23-mysql"));
+        => optionsBuilder.UseMySql("server=localhost;user=root;database=Dardabahn;port=3306", Microsoft.EntityFrameworkCore.ServerVersion.Parse("8.0.23-mysql"));
 
     protected override void OnModelCreating(ModelBuilder modelBuilder)
     {
