@@ -80,6 +80,12 @@ namespace Dardabahn001.Tests
             MessageBox.Last = null;
             ioc.mc.Delete(mitglied);
             Assert.Equal("Mitglied nicht gefunden.", MessageBox.Last);
+
+            MessageBox.Last = null;
+            ioc.mc.Create(new Mitglied(0, "Carl", "Ohne", 40, -1));
+            Assert.NotNull(MessageBox.Last);
+            ioc.mc.Create(new Mitglied(0, "Dora", "Hof", 22, team.TeamId));
+            Assert.Single(new IO_Controller().mc.ReadByTeamIDkurz(team.TeamId));
         }
 
         [Fact]
@@ -95,6 +101,12 @@ namespace Dardabahn001.Tests
 
             ioc.ac.Delete(auto);
             Assert.Empty(new IO_Controller().ac.ReadByTeamIDkurz(team.TeamId));
+
+            MessageBox.Last = null;
+            ioc.ac.Create(new Auto(0, "Gelb", -1));
+            Assert.NotNull(MessageBox.Last);
+            ioc.ac.Create(new Auto(0, "Gelb", team.TeamId));
+            Assert.Single(new IO_Controller().ac.ReadByTeamIDkurz(team.TeamId));
         }
 
         [Fact]
@@ -112,6 +124,15 @@ namespace Dardabahn001.Tests
 
             ioc.rsc.Delete(rennstrecke);
             Assert.Empty(new IO_Controller().rsc.ReadbyTeamIDkurz(team.TeamId));
+
+            Rennstrecke belegt = new Rennstrecke(0, team.TeamId);
+            ioc.rsc.Create(belegt);
+            new IO_Controller().vc.Create(new Veranstaltung(0, belegt.RennstreckenId));
+            MessageBox.Last = null;
+            ioc.rsc.Delete(belegt);
+            Assert.NotNull(MessageBox.Last);
+            ioc.rsc.Create(new Rennstrecke(0, team.TeamId));
+            Assert.Equal(2, new IO_Controller().rsc.ReadbyTeamIDkurz(team.TeamId).Count);
         }
 
         [Fact]
@@ -124,6 +145,9 @@ namespace Dardabahn001.Tests
             Assert.Contains(ioc.vc.ReadAllkurz(), v => v.VeranstaltungsId == veranstaltung.VeranstaltungsId);
             ioc.vc.Update(new Veranstaltung(veranstaltung.VeranstaltungsId, andere.RennstreckenId));
             Assert.Contains(new IO_Controller().vc.ReadAllkurz(), v => v.VeranstaltungsId == veranstaltung.VeranstaltungsId && v.RennstreckenId == andere.RennstreckenId);
+            MessageBox.Last = null;
+            ioc.vc.Update(new Veranstaltung(veranstaltung.VeranstaltungsId, -1));
+            Assert.NotNull(MessageBox.Last);
 
             DateTime alt = new DateTime(2020, 1, 1);
             Teilnahme teilnahme = new Teilnahme(0, alt, team.TeamId, veranstaltung.VeranstaltungsId);

@@ -37,6 +37,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
 
@@ -103,6 +104,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                ctx.ChangeTracker.Clear();
                 return;
             }
         }
@@ -121,6 +123,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                ctx.ChangeTracker.Clear();
                 return;
             }
         }

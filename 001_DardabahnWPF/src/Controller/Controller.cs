@@ -54,8 +54,8 @@ namespace Dardabahn_WPF.Controller
             this.ctx = ctx;
         }
         /// <summary>
-        /// Adds and saves right away. If SaveChanges fails, the entity stays tracked in the shared
-        /// context and is tried again on the next SaveChanges from any controller.
+        /// Adds and saves right away. If SaveChanges fails, the shared context's change tracker is
+        /// cleared, so the entity is not tried again by a later SaveChanges from any controller.
         /// </summary>
         public void Create(Mitglied m)
         {
@@ -68,6 +68,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
         public List<Mitglied> ReadAll()
@@ -155,6 +156,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
 
@@ -181,6 +183,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
     }
@@ -281,6 +284,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
         public void Delete(Rennstrecke r)
@@ -298,6 +302,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
     }
@@ -319,6 +324,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
         public List<Team> ReadAll()
@@ -396,6 +402,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
 
@@ -419,6 +426,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
 
@@ -443,6 +451,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
         /// <summary>
@@ -517,6 +526,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
         public void Delete(Teilnahme T)
@@ -531,6 +541,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
     }
@@ -553,6 +564,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
         public List<Veranstaltung> ReadAll()
@@ -603,6 +615,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
         public void Delete(Veranstaltung v)
@@ -617,6 +630,7 @@ namespace Dardabahn_WPF.Controller
             catch (Exception e)
             {
                 MessageBox.Show(e.Message);
+                ctx.ChangeTracker.Clear();
             }
         }
 
