@@ -42,6 +42,7 @@ namespace Dardabahn002.Tests
             Veranstaltung andere = NewVeranstaltung();
             NewTeilnahme(anderswo, andere);
             NewTeilnahme(nurHier, veranstaltung);
+            new TeilnahmeController().Create(new Teilnahme { Datum = DateTime.Now, VeranstaltungsId = andere.VeranstaltungsId });
 
             var teams = new TeamController().ReadAllkurz();
             Assert.Contains(teams, t => t.TeamId == anderswo.TeamId && t.Name == anderswo.Name);
@@ -53,6 +54,7 @@ namespace Dardabahn002.Tests
             var namen = new TeilnahmeController().ReadAllNoTeilnahme(veranstaltung.VeranstaltungsId).Select(n => n.Name);
             Assert.Contains(anderswo.Name, namen);
             Assert.DoesNotContain(nurHier.Name, namen);
+            Assert.Contains(new TeilnahmeController().ReadAllNoTeilnahme(veranstaltung.VeranstaltungsId), n => n.TeamId == 0 && n.Name == null);
         }
 
         [Fact]

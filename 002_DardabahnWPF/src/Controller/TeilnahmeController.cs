@@ -63,8 +63,8 @@ namespace Dardabahn_WPF.Controller
                         // ReadAllkurz opens a separate context and reloads all teams on every
                         // matching row.
                         TeamController tc = new TeamController();
-                        // A null TeamId is shown as 0.
-                        list.Add(new NoTeilnahmeklasse { TeamId = t.TeamId ?? 0,Name = tc.ReadAllkurz().FirstOrDefault(x => x.TeamId == t.TeamId).Name });
+                        // A null TeamId is shown as 0, and an entry without a known team has no name.
+                        list.Add(new NoTeilnahmeklasse { TeamId = t.TeamId ?? 0,Name = tc.ReadAllkurz().FirstOrDefault(x => x.TeamId == t.TeamId)?.Name });
                     }
                 }
                 return list;
