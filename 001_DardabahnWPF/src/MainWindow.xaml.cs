@@ -95,18 +95,18 @@ namespace Dardabahn_WPF
             {
                 // With no team selected this passes null to ReadByName, and what happens then
                 // depends on that method.
-                Team tuself = ioc.tc.ReadByName(ComboBox_Teams.SelectedItem as string);
+                Team selectedTeam = ioc.tc.ReadByName(ComboBox_Teams.SelectedItem as string);
                 // Only one team window is kept; an open one is closed and replaced so it shows the
                 // new selection.
                 if (TeamAuswahl == null)
                 {
-                    TeamAuswahl = new Team_Fenster(ioc, tuself);
+                    TeamAuswahl = new Team_Fenster(ioc, selectedTeam);
                     TeamAuswahl.Show();
                 }
                 else
                 {
                     TeamAuswahl.Close();
-                    TeamAuswahl = new Team_Fenster(ioc, tuself);
+                    TeamAuswahl = new Team_Fenster(ioc, selectedTeam);
                     TeamAuswahl.Show();
                 }
             }

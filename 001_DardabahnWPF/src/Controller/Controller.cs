@@ -75,8 +75,7 @@ namespace Dardabahn_WPF.Controller
         {
             try
             {
-                var M = ctx.Mitglieds.ToList();
-                return M;
+                return ctx.Mitglieds.ToList();
             }
             catch (Exception e)
             {
@@ -240,9 +239,7 @@ namespace Dardabahn_WPF.Controller
         {
             try
             {
-                List<Rennstrecke> RS = ctx.Rennstreckes.ToList();
-
-                return RS;
+                return ctx.Rennstreckes.ToList();
             }
             catch (Exception e)
             {
@@ -331,8 +328,7 @@ namespace Dardabahn_WPF.Controller
         {
             try
             {
-                List<Team> teams = ctx.Teams.ToList();
-                return teams;
+                return ctx.Teams.ToList();
             }
             catch (Exception e)
             {
@@ -571,8 +567,7 @@ namespace Dardabahn_WPF.Controller
         {
             try
             {
-                List<Veranstaltung> V = ctx.Veranstaltungs.ToList();
-                return V;
+                return ctx.Veranstaltungs.ToList();
             }
             catch (Exception e)
             {
