@@ -18,7 +18,7 @@ namespace Dardabahn_WPF.Controller
             List<RennenAnzeige> rennen = new List<RennenAnzeige>();
             using (DardabahnContext context = new DardabahnContext())
             {
-                int[] leer = new int[7];
+                int[] werte = new int[7];
                 // ToList reads all races first, so the inner query over Teilnahmes does not start
                 // while the first result set is still open.
                 foreach (Rennen r in context.Rennens.ToList())
@@ -48,10 +48,10 @@ namespace Dardabahn_WPF.Controller
                                 // piece is removed.
                                 array = rs.Szenarien.Split(";");
                                 array = array.Where(x => !string.IsNullOrEmpty(x)).ToArray();
-                                int multi = 0;
+                                int anzahl = 0;
                                 // A fresh array of seven slots for each race; unused slots stay 0
                                 // and add nothing to the sum.
-                                leer = new int[7];
+                                werte = new int[7];
                                 rundenzeit = 0;
                                 if (array.Length > 0)
                                 {
@@ -67,17 +67,17 @@ namespace Dardabahn_WPF.Controller
                                                 // The value after the first "=" is tried first; if
                                                 // that is not an integer, the part after a second
                                                 // "=" is used.
-                                                leer[multi] = Convert.ToInt32(Arr[1]);
-                                                multi++;
+                                                werte[anzahl] = Convert.ToInt32(Arr[1]);
+                                                anzahl++;
                                             }
                                             catch
                                             {
                                                 // If neither part parses, the entry is skipped and
-                                                // multi stays unchanged.
+                                                // anzahl stays unchanged.
                                                 try
                                                 {
-                                                    leer[multi] = Convert.ToInt32(Arr[2]);
-                                                    multi++;
+                                                    werte[anzahl] = Convert.ToInt32(Arr[2]);
+                                                    anzahl++;
                                                 }
                                                 catch { }
 
@@ -87,7 +87,7 @@ namespace Dardabahn_WPF.Controller
                                     }
                                 }
                                 // Example: the values 3 and 4 give Rundenzeit 7.
-                                foreach (int i in leer)
+                                foreach (int i in werte)
                                 {
                                     rundenzeit = rundenzeit + i;
                                 }
